@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace MyWork.Linux
+{
+    [DataContract]
+    public class DTOBase
+    {
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using GLib;
+
+namespace MyWork.Linux
+{
+	class MainClass
+	{
+		private static UnhandledExceptionHandler q; 
+	    /// <summary>
+	    /// Follows InnerException links recursively and returns the deepest one; an exception with
+	    /// no inner exception is returned itself.
+	    /// </summary>
+	    public static Exception GetInnestExcelption(Exception e)
+    	{
+    		var q = e.InnerException;
+    		if (q == null)
+    			return e;
+    		else 
+    			return GetInnestExcelption(q);
+    	}
+ 
+		public static void Main (string[] args)
+		{
+			
+			// Handles exceptions GLib reports as unhandled: prints the innermost cause, then stops
+			// the main loop so the app closes.
+			GLib.ExceptionManager.UnhandledException += delegate(GLib.UnhandledExceptionArgs x) {
+                            Console.WriteLine(GetInnestExcelption(x.ExceptionObject as Exception).ToString());
+                            Gtk.Application.Quit(); 
+                            };
+			 
+			// Init must run before any widget is created.
+			Gtk.Application.Init ();
+			LoginWindow win = new LoginWindow ();
+			win.Show ();
+			Gtk.Application.Run ();
+		}
+	}
+}
