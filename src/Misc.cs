@@ -47,4 +47,39 @@ namespace MyWork.Linux
             s.WaitOne(); // Wait for the action to finish on the main thread
         }
     }
+
+    /// <summary>
+    /// An enum value with its display text, which ToString returns.
+    /// </summary>
+    public class EnumWithString<T>
+    {
+        private readonly string text;
+
+        public EnumWithString(T value, string text)
+        {
+            this.Value = value;
+            this.text = text;
+        }
+
+        public T Value { get; private set; }
+
+        public override string ToString()
+        {
+            return this.text;
+        }
+    }
+
+    public static class EnumHelper
+    {
+        /// <summary>
+        /// One item for each value of T, in declaration order, with the translated value name.
+        /// </summary>
+        public static System.Collections.Generic.List<EnumWithString<T>> GetEnumsWithStrings<T>() where T : struct
+        {
+            var list = new System.Collections.Generic.List<EnumWithString<T>>();
+            foreach (T value in Enum.GetValues(typeof(T)))
+                list.Add(new EnumWithString<T>(value, Catalog.GetString(value.ToString())));
+            return list;
+        }
+    }
 }
