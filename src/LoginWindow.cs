@@ -56,17 +56,14 @@ namespace MyWork.Linux
                     {
                         token = Post(url, login);
                     }
-                    catch (WebException ex)
+                    catch (Exception ex)
                     {
-                        var resp = ex.Response as HttpWebResponse;
+                        var web = ex as WebException;
+                        var resp = web == null ? null : web.Response as HttpWebResponse;
                         if (resp != null && resp.StatusCode == HttpStatusCode.Unauthorized)
                             error = Mono.Unix.Catalog.GetString("The user name or password is wrong.");
                         else
                             error = MainClass.GetInnestExcelption(ex).Message;
-                    }
-                    catch (Exception ex)
-                    {
-                        error = MainClass.GetInnestExcelption(ex).Message;
                     }
                     ThreadHelper.MainThread(() =>
                         {
