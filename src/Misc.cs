@@ -45,6 +45,7 @@ namespace MyWork.Linux
             // Blocks the calling thread until the action has run, so calling this from the GTK
             // main thread itself would deadlock.
             s.WaitOne(); // Wait for the action to finish on the main thread
+            s.Dispose();
         }
     }
 
