@@ -63,7 +63,7 @@ namespace MyWork.Linux
                         if (resp != null && resp.StatusCode == HttpStatusCode.Unauthorized)
                             error = Mono.Unix.Catalog.GetString("The user name or password is wrong.");
                         else
-                            error = MainClass.GetInnestExcelption(ex).Message;
+                            error = MainClass.GetInnermostException(ex).Message;
                     }
                     ThreadHelper.MainThread(() =>
                         {

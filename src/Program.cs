@@ -5,18 +5,17 @@ namespace MyWork.Linux
 {
 	class MainClass
 	{
-		private static UnhandledExceptionHandler q; 
 	    /// <summary>
 	    /// Follows InnerException links recursively and returns the deepest one; an exception with
 	    /// no inner exception is returned itself.
 	    /// </summary>
-	    public static Exception GetInnestExcelption(Exception e)
+	    public static Exception GetInnermostException(Exception e)
     	{
-    		var q = e.InnerException;
-    		if (q == null)
+    		var inner = e.InnerException;
+    		if (inner == null)
     			return e;
     		else 
-    			return GetInnestExcelption(q);
+    			return GetInnermostException(inner);
     	}
  
 		public static void Main (string[] args)
@@ -25,7 +24,7 @@ namespace MyWork.Linux
 			// Handles exceptions GLib reports as unhandled: prints the innermost cause, then stops
 			// the main loop so the app closes.
 			GLib.ExceptionManager.UnhandledException += delegate(GLib.UnhandledExceptionArgs x) {
-                            Console.WriteLine(GetInnestExcelption(x.ExceptionObject as Exception).ToString());
+                            Console.WriteLine(GetInnermostException(x.ExceptionObject as Exception).ToString());
                             Gtk.Application.Quit(); 
                             };
 			 
