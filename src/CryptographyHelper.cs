@@ -7,28 +7,26 @@ namespace MyWork.Linux
     {
         public static string Encrypt(string strToEncrypt)
         {
-			string SHA256hash = GetSHA256 (strToEncrypt);
-			return SHA256hash;
+			return GetSHA256 (strToEncrypt);
         }
 		public static bool CheckHash(string original, string hashString)
 		{
-			string HashOfOriginal = GetSHA256 (original);
-			return HashOfOriginal == hashString;
+			return GetSHA256 (original) == hashString;
 		}
 		private static string GetSHA256(string text)
 		{
-			System.Text.UnicodeEncoding UE = new System.Text.UnicodeEncoding();
-			byte[] bytes;
-			byte[] hash = UE.GetBytes(text);
+			System.Text.UnicodeEncoding encoding = new System.Text.UnicodeEncoding();
+			byte[] hash;
+			byte[] textBytes = encoding.GetBytes(text);
 			SHA256Managed sha = new SHA256Managed();
-			string sb = "";
+			string hex = "";
 
-			bytes = sha.ComputeHash(hash);
-			foreach (byte b in bytes)
+			hash = sha.ComputeHash(textBytes);
+			foreach (byte b in hash)
 			{
-				sb += b.ToString("x2");
+				hex += b.ToString("x2");
 			}
-			return sb;
+			return hex;
 		}
 	}
 }
