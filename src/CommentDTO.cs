@@ -27,7 +27,7 @@ namespace MyWork.Linux
         private Boolean isEditableField;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private Nullable<Int32> submittedByEmployeeField;
+        private Nullable<Int32> submittedByEmployeeIdField;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private String submittedByEmployeeFullNameField;
@@ -96,11 +96,11 @@ namespace MyWork.Linux
         {
             get
             {
-                return this.submittedByEmployeeField;
+                return this.submittedByEmployeeIdField;
             }
             set
             {
-                this.submittedByEmployeeField = value;
+                this.submittedByEmployeeIdField = value;
             }
         }
 
