@@ -1,4 +1,3 @@
-using MyWork.Linux;
 using System;
 using System.Linq;
 using System.Runtime.Serialization;

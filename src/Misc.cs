@@ -21,7 +21,6 @@ namespace MyWork.Linux
             var d = new MessageDialog(parent, DialogFlags.Modal, type, ButtonsType.Ok, msg);
             d.Run();
             d.Destroy();
-            return;
         }
     }
 

@@ -19,8 +19,7 @@ namespace Stetic
 		/// </summary>
 		public static Gtk.ActionGroup GetActionGroup (string name)
 		{
-			Gtk.ActionGroup group = null;
-			return group;
+			return null;
 		}
 	}
 }
