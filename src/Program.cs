@@ -1,5 +1,4 @@
 using System;
-using GLib;
 
 namespace MyWork.Linux
 {
